@@ -22,6 +22,7 @@ namespace Agilent.N5530S
 			
 			RegistryKey DPIKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\FontDPI");
 			object logPixels = DPIKey == null ? null : DPIKey.GetValue("LogPixels");
+			DPIKey?.Close();
 
 			// Only an integer value other than 0x60 (96 DPI) blocks startup; a missing key, a
 			// missing value or a non-integer value lets the application run.
