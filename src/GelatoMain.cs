@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using Microsoft.Win32;
 
 namespace Agilent.N5530S
